@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TestSkriptaZaIOS : MonoBehaviour 
+{
+
+	void  Start () 
+	{
+	
+	}
+	
+	void  Update ()
+	{
+		 
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class ZaReset : MonoBehaviour 
+{
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}
