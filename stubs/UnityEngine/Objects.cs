@@ -9,7 +9,8 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string objectName;
+		public virtual string name { get { return objectName; } set { objectName = value; } }
 		internal bool destroyed;
 
 		/// <summary>A destroyed object equals null, as in the engine.</summary>
@@ -116,6 +117,13 @@ namespace UnityEngine
 				if (!c.destroyed && c.GetType().Name == type) return c;
 			return null;
 		}
+		public T[] GetComponents<T>() where T : class
+		{
+			List<T> found = new List<T>();
+			foreach (Component c in components)
+				if (!c.destroyed && c is T t) found.Add(t);
+			return found.ToArray();
+		}
 		internal IEnumerable<MonoBehaviour> scripts
 		{
 			get
@@ -159,6 +167,7 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
+		public override string name { get { return gameObject == null ? base.name : gameObject.name; } set { if (gameObject == null) base.name = value; else gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Animation animation { get { return gameObject.animation; } }

@@ -1,0 +1,72 @@
+// Test helpers: start the program from its boot scene as the start does, and reach the menus or
+// the game the way a user would.
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	/// <summary>A fresh world with the start's levels; the boot scene has loaded the menus.</summary>
+	public static void Menus(bool firstLaunch = false)
+	{
+		Host.Reset(3);
+		Debug.quiet = true;
+		ResetStatics();
+		if (!firstLaunch)
+		{
+			PlayerPrefs.SetInt("prikaziprviekran", 1);
+			PlayerPrefs.SetInt("prikazantut", 1);
+		}
+		Scenes.Register();
+		Host.LoadLevel(0);
+		Host.Step();
+		Host.Step();
+	}
+
+	/// <summary>The gameplay scene after the boot and menus, past the start-missions panel.</summary>
+	public static void Game(bool closeMissions = true)
+	{
+		Menus();
+		Host.LoadLevel(1);
+		Host.Step();
+		if (closeMissions) Host.Tap(Find<SettingsSkripta2>("MissionsPocetak").Iksic);
+	}
+
+	public static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
+
+	public static T Field<T>(object target, string name)
+	{
+		return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+	}
+
+	/// <summary>The scripts' static counters outlive a level, as in the engine; a new test starts them anew.</summary>
+	static void ResetStatics()
+	{
+		foreach (System.Type type in new[] { typeof(SkriptaZombiji), typeof(InstantiateZombie), typeof(KlikNaOruzje), typeof(Achievements), typeof(glavna_skripta), typeof(SkriptaZaStevuHealthItd), typeof(Kontroler), typeof(MOGANESTO), typeof(MogaDrugaScena), typeof(startUp) })
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+		SkriptaZombiji.proverafrenzi = false; SkriptaZombiji.brojfrenzi = SkriptaZombiji.brojfrenzi1 = SkriptaZombiji.brojfrenzi2 = SkriptaZombiji.brojfrenzi3 = 0;
+		SkriptaZombiji.yippie1 = true; SkriptaZombiji.yippiekiyeybool = false; SkriptaZombiji.brojyippie = 0;
+		SkriptaZombiji.brojnoscratch = SkriptaZombiji.brojkitchenslicer = SkriptaZombiji.kingslayer = SkriptaZombiji.kingslayer1 = 0;
+		SkriptaZombiji.noscratchbool = SkriptaZombiji.kitchenslicer = SkriptaZombiji.kingslayerbool = true;
+		SkriptaZombiji.n = SkriptaZombiji.br25 = SkriptaZombiji.br100 = SkriptaZombiji.br500 = SkriptaZombiji.br1000 = SkriptaZombiji.br2000 = 0;
+		SkriptaZombiji.cheatmode = false;
+		foreach (FieldInfo f in typeof(SkriptaZombiji).GetFields(BindingFlags.Static | BindingFlags.Public))
+			if (f.Name.StartsWith("ispunjen")) f.SetValue(null, false);
+		KlikNaOruzje.ispunjen2 = KlikNaOruzje.ispunjen4 = KlikNaOruzje.ispunjen6 = KlikNaOruzje.ispunjen10 = KlikNaOruzje.ispunjen18 = false;
+		KlikNaOruzje.g = KlikNaOruzje.r = 0;
+		InstantiateZombie.brojmrtvih = InstantiateZombie.experience = 0;
+		Achievements.m = 3;
+		Kontroler.cheatmode = false;
+		Kontroler.soundon = Kontroler.musicon = true;
+		glavna_skripta.korak = 0.23f;
+		glavna_skripta.weaponIndex = 0;
+		SkriptaZaStevuHealthItd.napadnut = false;
+		SkriptaZaStevuHealthItd.vibracija = true;
+		MOGANESTO.stanjeOpste = 0;
+		MOGANESTO.PrviGame = true;
+		startUp.LogovanNaGoogle = false;
+		Moga_ControllerManager.connected = Moga_ControllerManager.pro = false;
+	}
+}
