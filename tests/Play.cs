@@ -26,9 +26,10 @@ static class Play
 	}
 
 	/// <summary>The gameplay scene after the boot and menus, past the start-missions panel.</summary>
-	public static void Game(bool closeMissions = true)
+	public static void Game(bool closeMissions = true, System.Action before = null)
 	{
 		Menus();
+		if (before != null) before();
 		Host.LoadLevel(1);
 		Host.Step();
 		if (closeMissions) Host.Tap(Find<SettingsSkripta2>("MissionsPocetak").Iksic);

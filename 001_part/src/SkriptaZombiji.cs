@@ -209,9 +209,7 @@ public virtual IEnumerator  Damage (int damage){
 			if (ispunjen20 == false){
 				if (n > 19){
 					brojnoscratch = brojnoscratch + 1;
-					// This test is > 100 where the others use > 99, so 101 counted kills are
-					// needed here.
-					if (brojnoscratch > 100){
+					if (brojnoscratch > 99){
 						GameOver.SendMessage("Scratch");
 						SkriptaZombiji.noscratchbool = false;
 						SkriptaZombiji.ispunjen20 = true;

@@ -71,7 +71,7 @@ public class SkriptaZaStevuHealthItd : MonoBehaviour {
         if (cheatmode)
         { 
             GameObject weaponCreator = GameObject.Find("weaponCreator");
-            weaponCreator.SendMessage("Cheat");
+            weaponCreator.SendMessage("CheatMode");
         }
         zGame.SendMessage("FlurryPoceoIgru");
 

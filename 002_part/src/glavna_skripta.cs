@@ -350,6 +350,32 @@ public class glavna_skripta : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// The scenery's own track (1 beach, 2 winter, 3 night) replaces the background music only on
+	/// theme 1, as in ProveriMuziku; otherwise the music stays as it is.
+	/// </summary>
+	void PromeniZvuke(int p)
+	{
+		if ( PlayerPrefs.GetInt("muzika") == 2 ) 
+		{
+			pozadinska.Stop();
+			if( p == 1 )
+			{
+				pozadinska = pozadinskaplaza;
+			}
+			else if( p == 2 )
+			{
+				pozadinska = pozadinskazima;
+			}
+			else
+			{
+				pozadinska = pozadinskanoc;
+			}
+			pozadinska.volume = 1f;
+			pozadinska.Play();
+		}
+	}
+	
 	void ProveriZvuke() 
 	{
 		Debug.Log("pa jel pozoves funkciju?? ");

@@ -43,9 +43,8 @@ public class SkriptaZaOruzja : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Level is fixed at the last row index; only row 0 exists in the tables, so a higher index
-        // is out of range.
-        nivo = 4;
+        // Level is fixed at row 0, the only row the tables hold.
+        nivo = 1;
         nivo--;
         // Slots start 3 units inside the left edge and sit 3 apart, e.g. edges 0 and 30 give
         // 3..27, nine slots.
