@@ -9,30 +9,51 @@ using Xunit;
 static class Play
 {
 	/// <summary>A fresh world with the start's levels; the boot scene has loaded the menus.</summary>
-	public static void Menus(bool firstLaunch = false)
+	public static void Menus(System.Action before = null, bool firstLaunch = false)
 	{
 		Host.Reset(3);
 		Debug.quiet = true;
+		Screen.width = 1280;
+		Screen.height = 720;
 		ResetStatics();
 		if (!firstLaunch)
 		{
 			PlayerPrefs.SetInt("prikaziprviekran", 1);
 			PlayerPrefs.SetInt("prikazantut", 1);
 		}
+		if (before != null) before();
 		Scenes.Register();
 		Host.LoadLevel(0);
-		Host.Step();
-		Host.Step();
+		Host.Run(0.2f);
 	}
+
+	public static MeniEkranSkripta Meni { get { return Find<MeniEkranSkripta>("HolderMeni"); } }
 
 	/// <summary>The gameplay scene after the boot and menus, past the start-missions panel.</summary>
 	public static void Game(bool closeMissions = true, System.Action before = null)
 	{
-		Menus();
-		if (before != null) before();
+		Menus(before);
 		Host.LoadLevel(1);
 		Host.Step();
-		if (closeMissions) Host.Tap(Find<SettingsSkripta2>("MissionsPocetak").Iksic);
+		if (closeMissions) Tap(Find<SettingsSkripta2>("MissionsPocetak").Iksic);
+	}
+
+	public static glavna_skripta Glavna { get { return Find<glavna_skripta>("sve ide ovde"); } }
+	public static GameObject Hero { get { return GameObject.Find("igrac"); } }
+	public static GameObject[] Zombies { get { return GameObject.FindGameObjectsWithTag("zombi"); } }
+
+	/// <summary>Puts a zombie at dx along x from the hero.</summary>
+	public static void Place(GameObject zombie, float dx)
+	{
+		Vector3 p = zombie.transform.position;
+		zombie.transform.position = new Vector3(Hero.transform.position.x + dx, p.y, p.z);
+	}
+
+	/// <summary>A tap, then a frame for what it opened to start.</summary>
+	public static void Tap(GameObject target)
+	{
+		Host.Tap(target);
+		Host.Step();
 	}
 
 	public static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
