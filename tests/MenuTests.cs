@@ -147,8 +147,6 @@ public class MenuTests
 		Assert.NotNull(GameObject.Find("HolderBiranjePozadina"));
 	}
 
-	static readonly string[] keys = { "Ach5Z", "AchLmac", "AchFr", "Ach5K", "Ach25Z", "AchTes", "Ach100Z", "AchBoljiP", "AchFrI", "AchTop", "AchYipp", "AchBMIP", "AchHulk", "AchFrII", "AchBoljaTes", "Ach500Z", "AchKitch", "Ach50K", "AchKingMali", "AchNoScr", "Ach1000Z", "AchFrIII", "AchBoljiTop", "AchKing", "Ach2000Z" };
-
 	[Fact]
 	public void Job5_MissionsShowTheFirstThreeOpenAndPlaySkipsTheStartPanel()
 	{
@@ -168,7 +166,7 @@ public class MenuTests
 	[Fact]
 	public void Missions_FewerThanThreeOpenRepeatTheFirstAndLongTextsAreRaised()
 	{
-		Play.Menus(() => { for (int i = 0; i < 24; i++) if (i != 10) PlayerPrefs.SetInt(keys[i], 1); });
+		Play.Menus(() => { Play.DoneFirst(24); PlayerPrefs.SetInt("AchYipp", 0); });
 		AchievementsEkranSkripta missions = GameObject.Find("HolderMeni").GetComponent<MeniEkranSkripta>().HolderAchievements.GetComponent<AchievementsEkranSkripta>();
 		float y = missions.opis[0].transform.position.y;
 		Play.Tap(Play.Meni.DugmeAchievements);

@@ -42,6 +42,22 @@ static class Play
 	public static GameObject Hero { get { return GameObject.Find("igrac"); } }
 	public static GameObject[] Zombies { get { return GameObject.FindGameObjectsWithTag("zombi"); } }
 
+	/// <summary>Kills live zombies one a frame until the run's kill count reaches target.</summary>
+	public static void KillUntil(int target)
+	{
+		while (InstantiateZombie.brojmrtvih < target)
+		{
+			if (Zombies.Length > 0) Zombies[0].SendMessage("Damage", 1000);
+			Host.Step();
+		}
+	}
+
+	static readonly string[] keys = { "Ach5Z", "AchLmac", "AchFr", "Ach5K", "Ach25Z", "AchTes", "Ach100Z", "AchBoljiP", "AchFrI", "AchTop", "AchYipp", "AchBMIP", "AchHulk", "AchFrII", "AchBoljaTes", "Ach500Z", "AchKitch", "Ach50K", "AchKingMali", "AchNoScr", "Ach1000Z", "AchFrIII", "AchBoljiTop", "AchKing", "Ach2000Z" };
+
+	/// <summary>Marks the missions at these indices as done in earlier runs.</summary>
+	public static void Done(params int[] missions) { foreach (int i in missions) PlayerPrefs.SetInt(keys[i], 1); }
+	public static void DoneFirst(int count) { for (int i = 0; i < count; i++) PlayerPrefs.SetInt(keys[i], 1); }
+
 	/// <summary>Puts a zombie at dx along x from the hero.</summary>
 	public static void Place(GameObject zombie, float dx)
 	{
