@@ -79,7 +79,16 @@ namespace UnityEngine
 		/// <summary>A finger held over target from the coming frame until ReleaseAll.</summary>
 		public static void Touch(GameObject target)
 		{
+			if (Input.held.Count == 0) Input.mouse = ScreenPoint(target);
 			Input.held.Add(new Touch { fingerId = Input.held.Count, position = ScreenPoint(target), phase = TouchPhase.Began });
+		}
+		/// <summary>Moves a held finger by a screen offset in the coming frame.</summary>
+		public static void MoveTouch(int finger, Vector2 offset)
+		{
+			Touch t = Input.held[finger];
+			t.position = new Vector2(t.position.x + offset.x, t.position.y + offset.y);
+			t.phase = TouchPhase.Moved;
+			Input.held[finger] = t;
 		}
 
 		public static void KeyDown(KeyCode key) { Input.keysHeld.Add(key); Input.keysDown.Add(key); }
