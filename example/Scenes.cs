@@ -262,6 +262,8 @@ public static class Scenes
 		kraj.AchPlaneOstvareni = Make("AchPlaneOstvareni", kraj.gameObject);
 		kraj.Check = Make("Check", kraj.AchPlaneOstvareni);
 		kraj.AchOstvareniSlika = Make("AchOstvareniSlika", kraj.AchPlaneOstvareni);
+		kraj.OpisOstvareni = Make("OpisOstvareni", kraj.AchPlaneOstvareni).AddComponent<TextMesh>();
+		kraj.OkDugme = Make("OkDugme", kraj.AchPlaneOstvareni);
 
 		pauzaSkripta.pausemenu = pausemenu;
 		pauzaSkripta.pausedugme = pauza;
@@ -294,6 +296,9 @@ public static class Scenes
 		mogaDruga.MissionsGameNaPocetak = missionsPocetak;
 		mogaDruga.PauzaGame = pausemenu;
 		Fill(game);
+		kraj.AchPlaneOstvareni.transform.parent = null;
+		kraj.AchPlaneOstvareni.transform.parent = kraj.transform;
+		foreach (Transform child in kraj.transform) child.gameObject.SetActive(false);
 	}
 
 	static GameObject Zombie(string name, int tip, int health)

@@ -24,6 +24,8 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 			ReleaseAll();
 			Debug.lines.Clear();
+			Handheld.vibrations = 0;
+			Resources.unloads = 0;
 			Random.InitState(seed);
 		}
 
