@@ -27,14 +27,14 @@ public static class Scenes
 		Host.RegisterLevel(2, Menus);
 	}
 
-	/// <summary>A blank placeholder with a renderer, an animation and a collider of its own place.</summary>
+	/// <summary>A blank placeholder with a renderer, an animation and a collider on a row of its own.</summary>
 	public static GameObject Make(string name, GameObject parent = null, bool active = true)
 	{
 		GameObject go = new GameObject(name);
 		go.AddComponent<Renderer>();
 		go.AddComponent<Animation>();
 		go.AddComponent<Collider>();
-		go.transform.position = new Vector3(-60 + (slot % 60) * 2, 100 + (slot / 60) * 2, 0);
+		go.transform.position = new Vector3(0, 100 + slot * 2, 0);
 		slot++;
 		if (parent != null) go.transform.parent = parent.transform;
 		go.SetActive(active);
@@ -179,7 +179,7 @@ public static class Scenes
 		SkriptaZaPauzu pauzaSkripta = Script<SkriptaZaPauzu>("Pauza");
 		GameObject pausemenu = Make("PauseMenu", pauzaSkripta.gameObject, false);
 		foreach (string dugme in new[] { "resumedugme", "restartdugme", "mainmenudugme", "settingsdugme", "iksic" })
-			typeof(SkriptaZaPauzu).GetField(dugme).SetValue(pauzaSkripta, Make(dugme, pausemenu, false));
+			typeof(SkriptaZaPauzu).GetField(dugme).SetValue(pauzaSkripta, Make(dugme, pausemenu, dugme == "settingsdugme" || dugme == "iksic"));
 		SkriptaZaContinue tabla = Script<SkriptaZaContinue>("TablaZaContinue", null, false);
 		GameObject missionsPauza = Make("MissionsPauza", null, false);
 		SettingsSkripta1 missionsIzPauze = Script<SettingsSkripta1>("MissionsIzPauze", missionsPauza);
