@@ -27,4 +27,34 @@ public class ZombieTests
 		Assert.Equal("zombi", zombie.tag);
 		Assert.Equal(skripta.maxhealth, skripta.currenthealth);
 	}
+
+	[Fact]
+	public void Zombies_WalkToTheHeroAndHitForFive()
+	{
+		Play.Game();
+		GameObject zombie = Play.Zombies[0];
+		foreach (GameObject other in Play.Zombies) if (other != zombie) other.SetActive(false);
+		Play.Place(zombie, 10);
+		Host.Run(2.6f);
+		Assert.Equal(Play.Hero.transform.position.x + 3.5f, zombie.transform.position.x, 1);
+		Assert.Equal(95f, Play.Hero.GetComponent<SkriptaZaStevuHealthItd>().currenthealth);
+	}
+
+	[Fact]
+	public void Zombies_ThePatrollerTurnsAtItsBoundsAndAjdeRuns()
+	{
+		Play.Game();
+		GameObject patrol = Scenes.Make("Patrola");
+		Scenes.Make("desno", patrol);
+		Scenes.Make("levo", patrol);
+		patrol.transform.position = new Vector3(1, 0, 0);
+		brainiacprati1 patroller = patrol.AddComponent<brainiacprati1>();
+		Ajde ajde = patrol.AddComponent<Ajde>();
+		ajde.igrac = Play.Hero;
+		Host.Run(2f);
+		Assert.True(patrol.transform.position.x > 5f);
+		Host.Run(4f);
+		Assert.Equal(1, patroller.dete);
+		Assert.True(patrol.transform.GetChild(1).gameObject.activeSelf);
+	}
 }
