@@ -231,10 +231,10 @@ public static class Scenes
 		glavna.Splash3 = splash.transform.GetChild(2).gameObject;
 		glavna.demo = Make("Tutorijal");
 		for (int i = 0; i < 3; i++) Make("TutorijalEkran" + i, glavna.demo, false);
+		glavna.OruzjaDesno = new GameObject[6];
+		glavna.OruzjaLevo = new GameObject[6];
 		for (int i = 0; i < 6; i++)
 		{
-			glavna.OruzjaDesno = glavna.OruzjaDesno ?? new GameObject[6];
-			glavna.OruzjaLevo = glavna.OruzjaLevo ?? new GameObject[6];
 			glavna.OruzjaDesno[i] = Make("OruzjeDesno" + i, stevo.transform.GetChild(0).gameObject, false);
 			glavna.OruzjaLevo[i] = Make("OruzjeLevo" + i, stevo.transform.GetChild(1).gameObject, false);
 		}

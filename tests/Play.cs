@@ -74,16 +74,9 @@ static class Play
 
 	public static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
 
-	public static T Field<T>(object target, string name)
-	{
-		return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-	}
-
 	/// <summary>The scripts' static counters outlive a level, as in the engine; a new test starts them anew.</summary>
 	static void ResetStatics()
 	{
-		foreach (System.Type type in new[] { typeof(SkriptaZombiji), typeof(InstantiateZombie), typeof(KlikNaOruzje), typeof(Achievements), typeof(glavna_skripta), typeof(SkriptaZaStevuHealthItd), typeof(Kontroler), typeof(MOGANESTO), typeof(MogaDrugaScena), typeof(startUp) })
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
 		SkriptaZombiji.proverafrenzi = false; SkriptaZombiji.brojfrenzi = SkriptaZombiji.brojfrenzi1 = SkriptaZombiji.brojfrenzi2 = SkriptaZombiji.brojfrenzi3 = 0;
 		SkriptaZombiji.yippie1 = true; SkriptaZombiji.yippiekiyeybool = false; SkriptaZombiji.brojyippie = 0;
 		SkriptaZombiji.brojnoscratch = SkriptaZombiji.brojkitchenslicer = SkriptaZombiji.kingslayer = SkriptaZombiji.kingslayer1 = 0;

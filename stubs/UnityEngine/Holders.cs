@@ -13,7 +13,6 @@ namespace UnityEngine
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 		public void SetPixel(int x, int y, Color color) { pixels[(x, y)] = color; }
-		public Color GetPixel(int x, int y) { return pixels.TryGetValue((x, y), out Color c) ? c : new Color(0, 0, 0, 0); }
 		public void Apply() { }
 	}
 
@@ -39,8 +38,6 @@ namespace UnityEngine
 		internal override void OnCopied() { sharedMaterial = new Material(sharedMaterial); all = null; }
 	}
 
-	public class MeshRenderer : Renderer { }
-
 	public class Mesh : Object
 	{
 		public Vector2[] uv = new Vector2[0];
@@ -49,7 +46,6 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		public Mesh mesh = new Mesh();
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
 	}
 
 	public class TextMesh : Component
@@ -59,15 +55,11 @@ namespace UnityEngine
 
 	public class GUIStyle { }
 
-	public class AudioClip : Object { }
-
 	public class AudioSource : Component
 	{
 		public float volume = 1f;
-		public AudioClip clip;
 		public bool isPlaying;
-		public int plays;
-		public void Play() { isPlaying = true; plays++; }
+		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 	}
 

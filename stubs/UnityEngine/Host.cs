@@ -16,7 +16,7 @@ namespace UnityEngine
 			World.destroys.Clear();
 			World.pendingLevel = -1;
 			PlayerPrefs.DeleteAll();
-			Time.time = Time.deltaTime = Time.timeSinceLevelLoad = Time.realtimeSinceStartup = 0f;
+			Time.time = Time.deltaTime = Time.timeSinceLevelLoad = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
 			Application.quitRequested = false;

@@ -51,8 +51,6 @@ namespace UnityEngine
 		public Vector3 size = Vector3.one;
 	}
 
-	public class BoxCollider : Collider { }
-
 	public struct Ray
 	{
 		public Vector3 origin;
@@ -65,14 +63,12 @@ namespace UnityEngine
 		public Collider collider;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 		public float distance;
-		public Vector3 point;
 	}
 
 	/// <summary>An orthographic camera looking along +z.</summary>
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 10f;
-		public bool orthographic = true;
 
 		/// <summary>The active camera tagged MainCamera.</summary>
 		public static Camera main
@@ -121,7 +117,7 @@ namespace UnityEngine
 				float distance = p.z - c.size.z / 2f - ray.origin.z;
 				if (p.z + c.size.z / 2f < ray.origin.z || distance >= best) continue;
 				best = distance;
-				hitInfo = new RaycastHit { collider = c, distance = distance, point = new Vector3(ray.origin.x, ray.origin.y, ray.origin.z + distance) };
+				hitInfo = new RaycastHit { collider = c, distance = distance };
 			}
 			return hitInfo.collider != null;
 		}

@@ -217,7 +217,6 @@ namespace UnityEngine
 		public Transform GetChild(int index) { return children[index]; }
 		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
 		public void Translate(Vector3 translation) { localPosition = localPosition + translation; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 euler) { eulerAngles = eulerAngles + euler; }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z)); }
@@ -266,8 +265,6 @@ namespace UnityEngine
 			return World.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
 		}
 		public void StopCoroutine(string methodName) { World.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { World.StopCoroutines(this, null); }
 		public void Invoke(string methodName, float time) { World.Invoke(this, methodName, time); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -264,7 +264,6 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			Time.frameCount++;
-			Time.realtimeSinceStartup += dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
