@@ -341,7 +341,7 @@ public static class Scenes
 			foreach (MonoBehaviour script in go.GetComponents<MonoBehaviour>())
 				foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 				{
-					if (f.FieldType.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType.GetElementType()) || f.FieldType == typeof(GUIStyle[]))
+					if (f.FieldType.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType.GetElementType()))
 					{
 						Array a = (Array)f.GetValue(script);
 						if (a == null)

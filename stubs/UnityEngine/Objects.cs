@@ -237,11 +237,10 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal string methodName;
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal float resumeAt;
 		internal int resumeFrame;
 		internal bool done;
-		internal Coroutine waitFor;
 	}
 
 	public class YieldInstruction { }

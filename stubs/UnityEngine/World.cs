@@ -115,7 +115,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.gameObject.name + "' is inactive!");
 				return c;
 			}
-			c.stack.Push(routine);
+			c.routine = routine;
 			coroutines.Add(c);
 			Advance(c);
 			return c;
@@ -123,22 +123,13 @@ namespace UnityEngine
 
 		static void Advance(Coroutine c)
 		{
-			while (c.stack.Count > 0)
-			{
-				IEnumerator top = c.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (TargetInvocationException e) { throw e.InnerException; }
-				if (c.done) return;
-				if (!more) { c.stack.Pop(); continue; }
-				object y = top.Current;
-				if (y is WaitForSeconds w) { c.resumeAt = Time.time + w.seconds; c.resumeFrame = Time.frameCount + 1; }
-				else if (y is IEnumerator inner) { c.stack.Push(inner); continue; }
-				else if (y is Coroutine other) { c.resumeAt = float.PositiveInfinity; c.waitFor = other; }
-				else { c.resumeAt = 0f; c.resumeFrame = Time.frameCount + 1; }
-				return;
-			}
-			c.done = true;
+			bool more;
+			try { more = c.routine.MoveNext(); }
+			catch (TargetInvocationException e) { throw e.InnerException; }
+			if (c.done) return;
+			if (!more) { c.done = true; return; }
+			c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0f;
+			c.resumeFrame = Time.frameCount + 1;
 		}
 
 		internal static void StopCoroutines(MonoBehaviour owner, string name)
@@ -188,7 +179,6 @@ namespace UnityEngine
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = Copy(source, map);
 			copy.name = source.name + "(Clone)";
-			copy.isPrefab = false;
 			if (position.HasValue) copy.transform.localPosition = position.Value;
 			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
 			foreach (Object o in map.Values)
@@ -293,7 +283,6 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray())
 			{
 				if (c.done) continue;
-				if (c.waitFor != null) { if (c.waitFor.done) { c.waitFor = null; Advance(c); } continue; }
 				if (Time.frameCount >= c.resumeFrame && Time.time >= c.resumeAt) Advance(c);
 			}
 			coroutines.RemoveAll(c => c.done);
