@@ -118,6 +118,8 @@ public static class Scenes
 		moga.GlavniEkranGame = meni.gameObject;
 		moga.PozadineHolder = pozadine.gameObject;
 		moga.mogaControllerObject = GameObject.Find("MogaControllerManager");
+		settings.LogInLogOut = kontroler.TekstLoginGoogle = Make("LogInLogOut", settings.gameObject).AddComponent<TextMesh>();
+		settings.LogInLogOutIspod = kontroler.TekstLoginGoogleIspod = Make("LogInLogOutIspod", settings.gameObject).AddComponent<TextMesh>();
 		Fill(game);
 	}
 

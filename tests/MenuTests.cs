@@ -148,6 +148,25 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void Settings_GoogleSignInAndSignOutReachTheGoogleButtonThroughKontroler()
+	{
+		Play.Menus();
+		GameObject kontroler = GameObject.Find("Kontroler");
+		kontroler.SendMessage("LogovanPlus");
+		Play.Tap(Play.Meni.DugmeSettings);
+		SettingsSkripta settings = Play.Find<SettingsSkripta>("HolderSettings");
+		Assert.Equal("Log Out", settings.LogInLogOut.text);
+		Play.Tap(settings.DugmeGoogle);
+		Assert.Contains("Error: SendMessage IzlogujSeOdGoogla has no receiver!", Debug.lines);
+		Assert.DoesNotContain("Error: SendMessage LogujSeNaGoogle has no receiver!", Debug.lines);
+
+		kontroler.SendMessage("IzLogovanPlus");
+		Assert.Equal("Login", settings.LogInLogOutIspod.text);
+		Play.Tap(settings.DugmeGoogle);
+		Assert.Contains("Error: SendMessage LogujSeNaGoogle has no receiver!", Debug.lines);
+	}
+
+	[Fact]
 	public void Job5_MissionsShowTheFirstThreeOpenAndPlaySkipsTheStartPanel()
 	{
 		Play.Menus(() => PlayerPrefs.SetInt("Ach5Z", 1));

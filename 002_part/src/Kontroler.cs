@@ -253,12 +253,14 @@ public void RemoveAdsZaAppsalarEvent()
 	
 public void LogovanPlus()
 	{
+		startUp.LogovanNaGoogle=true;
 		TekstLoginGoogle.text="Log out";
 		TekstLoginGoogleIspod.text="Log out";
 		
 	}
 public void IzLogovanPlus()
 	{
+		startUp.LogovanNaGoogle=false;
 		TekstLoginGoogle.text="Login";
 		TekstLoginGoogleIspod.text="Login";
 	}
