@@ -136,18 +136,6 @@ public static class Scenes
 		TextMesh ubijeni = Make("TekstUbijeni", hud).AddComponent<TextMesh>(), iskustvo = Make("TekstXp", hud).AddComponent<TextMesh>();
 		TextMesh municija = Make("TekstMunicija", hud).AddComponent<TextMesh>();
 
-		glavna_skripta glavna = Script<glavna_skripta>("sve ide ovde");
-		SkriptaZaStevuHealthItd stevo = Script<SkriptaZaStevuHealthItd>("igrac");
-		stevo.transform.position = Vector3.zero;
-		for (int side = 0; side < 2; side++)
-		{
-			GameObject model = Make(side == 0 ? "StivenDesno" : "StivenLevo", stevo.gameObject, side == 0);
-			model.transform.localPosition = new Vector3(0, 0, -3 - side);
-			for (int part = 0; part < 5; part++) Make("deo" + part, model);
-		}
-		GameObject splash = Make("Splash", stevo.gameObject);
-		for (int i = 0; i < 3; i++) Make("Splash" + i, splash, false);
-
 		InstantiateZombie spawner = Script<InstantiateZombie>("zombieCreator");
 		spawner.Zombie1 = Zombie("Zombie1", 1, 20);
 		spawner.Zombie2 = Zombie("Zombie2", 2, 30);
@@ -164,6 +152,20 @@ public static class Scenes
 		}
 		spawner.brMrtvih = ubijeni;
 		spawner.xp = iskustvo;
+
+		// Made after the spawner, as the engine runs the spawner's Start first: glavna_skripta.Start
+		// picks its music by the xp that the spawner loads.
+		glavna_skripta glavna = Script<glavna_skripta>("sve ide ovde");
+		SkriptaZaStevuHealthItd stevo = Script<SkriptaZaStevuHealthItd>("igrac");
+		stevo.transform.position = Vector3.zero;
+		for (int side = 0; side < 2; side++)
+		{
+			GameObject model = Make(side == 0 ? "StivenDesno" : "StivenLevo", stevo.gameObject, side == 0);
+			model.transform.localPosition = new Vector3(0, 0, -3 - side);
+			for (int part = 0; part < 5; part++) Make("deo" + part, model);
+		}
+		GameObject splash = Make("Splash", stevo.gameObject);
+		for (int i = 0; i < 3; i++) Make("Splash" + i, splash, false);
 
 		Achievements achievements = Script<Achievements>("GameOver");
 		KrajIStatistika kraj = Script<KrajIStatistika>("KrajIgre", achievements.gameObject, false);

@@ -48,7 +48,7 @@ public class GameTests
 	[InlineData(1, 600, "pesmica2")]
 	public void GameStart_MusicFollowsTheXpBand(int muzika, int totalxp, string track)
 	{
-		Play.Game(true, () => { PlayerPrefs.SetInt("muzika", muzika); InstantiateZombie.totalxp = totalxp; });
+		Play.Game(true, () => { PlayerPrefs.SetInt("muzika", muzika); PlayerPrefs.SetInt("experience", totalxp); });
 		glavna_skripta glavna = Play.Glavna;
 		Assert.Same(typeof(glavna_skripta).GetField(track).GetValue(glavna), glavna.pozadinska);
 		Assert.True(glavna.pozadinska.isPlaying);

@@ -87,7 +87,7 @@ static class Play
 			if (f.Name.StartsWith("ispunjen")) f.SetValue(null, false);
 		KlikNaOruzje.ispunjen2 = KlikNaOruzje.ispunjen4 = KlikNaOruzje.ispunjen6 = KlikNaOruzje.ispunjen10 = KlikNaOruzje.ispunjen18 = false;
 		KlikNaOruzje.g = KlikNaOruzje.r = 0;
-		InstantiateZombie.brojmrtvih = InstantiateZombie.experience = 0;
+		InstantiateZombie.brojmrtvih = InstantiateZombie.experience = InstantiateZombie.totalxp = 0;
 		Achievements.m = 3;
 		Kontroler.cheatmode = false;
 		Kontroler.soundon = Kontroler.musicon = true;
