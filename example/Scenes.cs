@@ -184,6 +184,11 @@ public static class Scenes
 		GameObject pausemenu = Make("PauseMenu", pauzaSkripta.gameObject, false);
 		foreach (string dugme in new[] { "resumedugme", "restartdugme", "mainmenudugme", "settingsdugme", "iksic" })
 			typeof(SkriptaZaPauzu).GetField(dugme).SetValue(pauzaSkripta, Make(dugme, pausemenu, dugme == "settingsdugme" || dugme == "iksic"));
+		foreach (string toggle in new[] { "DugmeMusic", "DugmeSound", "DugmeVibration", "TextZaVibraciju", "TextZaVibracijuIspod", "TextZaZvucneEfekte", "TextZaZvucneEfekteIspod", "TextZaMuziku", "TextZaMuzikuIspod" })
+		{
+			FieldInfo f = typeof(SkriptaZaPauzu).GetField(toggle);
+			f.SetValue(pauzaSkripta, Blank(f.FieldType, toggle, pausemenu, game));
+		}
 		SkriptaZaContinue tabla = Script<SkriptaZaContinue>("TablaZaContinue", null, false);
 		GameObject missionsPauza = Make("MissionsPauza", null, false);
 		SettingsSkripta1 missionsIzPauze = Script<SettingsSkripta1>("MissionsIzPauze", missionsPauza);

@@ -18,6 +18,8 @@ public class PauseTests
 	{
 		Play.Game();
 		SkriptaZaPauzu pauza = Pauza;
+		Play.Tap(pauza.DugmeMusic);
+		Assert.Equal(2, PlayerPrefs.GetInt("muzika"));
 		PauseByButton(pauza);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(pauza.pausemenu.activeSelf);
