@@ -341,8 +341,9 @@ public static class Scenes
 
 	/// <summary>
 	/// Points every public reference still empty at a blank placeholder of its type: a new object
-	/// under the script's own, the scene's camera, the scene's script of that type, or "zGame" for
-	/// the platform-services object. Arrays get the lengths the scripts index.
+	/// under the script's own (hidden for a pressed-look "Tamno" twin), the scene's camera, the
+	/// scene's script of that type, or "zGame" for the platform-services object. Arrays get the
+	/// lengths the scripts index.
 	/// </summary>
 	static void Fill(GameObject game)
 	{
@@ -380,7 +381,7 @@ public static class Scenes
 				if (go.GetComponent(type) is MonoBehaviour found) return found;
 			return null;
 		}
-		if (type == typeof(GameObject)) return Make("blank " + name, owner);
+		if (type == typeof(GameObject)) return Make("blank " + name, owner, !name.StartsWith("Tamno", StringComparison.OrdinalIgnoreCase));
 		if (typeof(Component).IsAssignableFrom(type))
 		{
 			GameObject holder = Make("blank " + name, owner);

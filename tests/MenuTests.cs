@@ -59,6 +59,7 @@ public class MenuTests
 		Assert.Same(kontroler.pozadinska1, kontroler.pozadinska);
 		Assert.True(kontroler.pozadinska.isPlaying);
 
+		Assert.False(meni.TamnoDugmeNew.activeSelf);
 		Host.Press(meni.DugmeNewGame);
 		Host.Step();
 		Assert.True(meni.TamnoDugmeNew.activeSelf);
