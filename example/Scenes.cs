@@ -249,6 +249,8 @@ public static class Scenes
 		}
 
 		stevo.ContinueEkran = tabla.gameObject;
+		stevo.IzleciSe = achievements.ZvukZaHeal1 = Make("IzleciSe", stevo.gameObject).AddComponent<AudioSource>();
+		stevo.AchOstvaren = achievements.ZvukZaAch11111 = Make("ZvukZaAch11111", achievements.gameObject).AddComponent<AudioSource>();
 		stevo.Splash = splash;
 		stevo.Splash1 = glavna.Splash1;
 		stevo.Splash2 = glavna.Splash2;

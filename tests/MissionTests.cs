@@ -22,6 +22,10 @@ public class MissionTests
 		Assert.Equal("5 zombies killed", achievements.TekstAchievement.text);
 		Assert.Same(achievements.teksture[0], achievements.SlikaAchievement.renderer.material.mainTexture);
 		Assert.True(achievements.prikazujem);
+		Assert.True(achievements.ZvukZaAch11111.isPlaying);
+		SkriptaZaStevuHealthItd stevo = Play.Hero.GetComponent<SkriptaZaStevuHealthItd>();
+		stevo.Heal();
+		Assert.False(stevo.IzleciSe.isPlaying);
 		Host.Run(3.1f);
 		Assert.False(achievements.prikazujem);
 
