@@ -56,6 +56,20 @@ public class PadTests
 		Assert.False(help.gameObject.activeSelf);
 	}
 
+	[Theory]
+	[InlineData(false, "DugmeGuestGoogle", "LogujSeNaGoogle")]
+	[InlineData(true, "LogujSeNaGoogle", "DugmeGuestGoogle")]
+	public void PadMenus_AOnTheGoogleScreenDoesWhatTheLitButtonSays(bool up, string sent, string notSent)
+	{
+		Play.Menus(() => PlayerPrefs.SetInt("drugiekranprikazan4", 3));
+		PlugIn();
+		if (up) Host.Key(Up);
+		Host.Key(A);
+		Assert.NotNull(GameObject.Find("HolderMeni"));
+		Assert.Contains("Error: SendMessage " + sent + " has no receiver!", Debug.lines);
+		Assert.DoesNotContain("Error: SendMessage " + notSent + " has no receiver!", Debug.lines);
+	}
+
 	[Fact]
 	public void Job20_ThePadHidesTheHudWalksFiresAndPauses()
 	{

@@ -820,14 +820,14 @@ public class MOGANESTO : MonoBehaviour {
 		{
 			if(stanjeGoogle==0)
 			{
-				GoogleEkran.SendMessage("SignInClick");
+				GoogleEkran.SendMessage("GuestClick");
 				// stanjeOpste stays 4 after a Google choice, so later presses still go to this
 				// branch with both highlights hidden.
 				GasiGoogle();
 			}
 			else if(stanjeGoogle==1)
 			{
-				GoogleEkran.SendMessage("GuestClick");
+				GoogleEkran.SendMessage("SignInClick");
 				GasiGoogle();
 			}
 		}
