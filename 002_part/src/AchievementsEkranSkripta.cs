@@ -13,6 +13,7 @@ public class AchievementsEkranSkripta : MonoBehaviour {
 		{
 			Dugmence.Play();
 		}
+		GameObject.Find("MOGAGlavni").SendMessage("PromeniStanje", 1);
 		gameObject.SetActive(false);
 	}
 	void PlayClick()
