@@ -33,6 +33,15 @@ public class BridgeTests
 		Assert.True(tabla.transform.position == new Vector3(400, 400, 400));
 		Assert.Equal(1f, Time.timeScale);
 
+		ads.SendMessage("NemaVideJa");
+		Host.Run(1f);
+		ads.SendMessage("NemaVideJa");
+		Host.Run(2f);
+		Assert.True(tabla.transform.position == new Vector3(0, 0, -22));
+		Host.Run(1f);
+		Assert.True(tabla.transform.position == new Vector3(400, 400, 400));
+		Assert.Equal(1f, Time.timeScale);
+
 		Host.LoadLevel(1);
 		Host.Step();
 		ads.SendMessage("NemaVideJa");

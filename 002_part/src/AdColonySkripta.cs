@@ -19,6 +19,8 @@ public class AdColonySkripta : MonoBehaviour
 		private string zonaZima = "ZONE_ID_ZIMA";
 		
 		private GameObject tabla;
+		private float trenutnitimescale;
+		private int brojObjava;
 		
 		// Use this for initialization
 		void Awake () 
@@ -133,9 +135,12 @@ public class AdColonySkripta : MonoBehaviour
 		{
 			tabla = GameObject.Find("HolderZaDijalogNemaVidea");
 			
-			float trenutnitimescale = Time.timeScale;
 			// Slows the game almost to a stop while the notice board shows, and restores the saved
-			// scale afterwards.
+			// scale afterwards. Only the first of overlapping notices saves it, and the last restores it.
+			if(brojObjava++ == 0)
+			{
+				trenutnitimescale = Time.timeScale;
+			}
 			Time.timeScale = 0.01f;
 			
 			//vrati tablu na 0,0,-22
@@ -150,10 +155,13 @@ public class AdColonySkripta : MonoBehaviour
 			
 			// Scaled time: at 0.01 this is roughly 2.5 real seconds if the scale is unchanged.
 			yield return new WaitForSeconds(0.025f);
-			Time.timeScale = trenutnitimescale;
-			
-			//vrati tablu na 400,400,400
-			tabla.transform.position = new Vector3(400f, 400f, 400f);
+			if(--brojObjava == 0)
+			{
+				Time.timeScale = trenutnitimescale;
+				
+				//vrati tablu na 400,400,400
+				tabla.transform.position = new Vector3(400f, 400f, 400f);
+			}
 		}
 		
 		private void OnVideoFinished()
