@@ -122,6 +122,7 @@ public class HealthTests
 		Assert.False(kraj.PlayAgainDugme.activeSelf);
 		Play.Tap(kraj.OkDugme);
 		Assert.True(kraj.PlayAgainDugme.activeSelf);
+		Assert.Contains("Promeni Stanje Na 8", Debug.lines);
 		Play.Tap(kraj.PlayAgainDugme);
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal(0, InstantiateZombie.brojmrtvih);

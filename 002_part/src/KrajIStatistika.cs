@@ -323,6 +323,7 @@ public class KrajIStatistika : MonoBehaviour {
 							StartCoroutine(Prikazi(m));
 						}
 						else{
+							GameObject.Find("MOGAGlavni").SendMessage("PromeniStanje", 8);
 							for(int i=0; i<gameObject.transform.childCount; i++){
 								renderer.enabled=true;
 								gameObject.transform.GetChild(i).gameObject.SetActive(true);
