@@ -16,6 +16,9 @@ public class GameTests
 		Play.Tap(Play.Find<SettingsSkripta2>("MissionsPocetak").Iksic);
 		Assert.False(panel.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
+		panel.SetActive(true);
+		Host.Step();
+		Assert.Equal(0f, Time.timeScale);
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ public class SettingsSkripta2 : MonoBehaviour
 	
 	public Camera kamera;
 	
-	void  Start () 
+	void  OnEnable () 
 	{
 	
 		// Freezes game time while this panel is open; every exit path must set it back to 1, or
