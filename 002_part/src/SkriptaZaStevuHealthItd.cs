@@ -248,7 +248,11 @@ public class SkriptaZaStevuHealthItd : MonoBehaviour {
     /// </summary>
     IEnumerator Atack()
     {
-        brz = glavna_skripta.korak;
+        // A hit while the step is still slowed keeps the normal speed saved by the first.
+        if (glavna_skripta.korak != 0.07f)
+        {
+            brz = glavna_skripta.korak;
+        }
         glavna_skripta.korak = 0.07f;
         yield return new WaitForSeconds(0.1f);
         glavna_skripta.korak = brz;
