@@ -145,5 +145,8 @@ public class CrateTests
 			return dropped != null;
 		}, 10f));
 		Assert.True(dropped.animation.IsPlaying("Pad"));
+		Assert.Equal(dropped.transform.parent.position.x, dropped.transform.position.x);
+		Assert.Equal(5, slots.KutijeZaOruzja.Length);
+		Play.Tap(Play.Glavna.pucajdugme);
 	}
 }

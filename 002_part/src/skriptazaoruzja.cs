@@ -51,7 +51,7 @@ public class SkriptaZaOruzja : MonoBehaviour
         GranicaIgralistaLevo += 3;
         int pomocna = GranicaIgralistaLevo;
         ListaPozicija = new System.Collections.ArrayList();
-        brojkutija = (GranicaIgralistaDesno - GranicaIgralistaLevo) / 3 + 1;
+        brojkutija = (GranicaIgralistaDesno - GranicaIgralistaLevo + 2) / 3;
         brojkutijapolovina = brojkutija / 2;
         indekszakutije = 0;
         KutijeZaOruzja = new GameObject[brojkutija];
@@ -164,8 +164,8 @@ public class SkriptaZaOruzja : MonoBehaviour
 
         if (!KutijeZaOruzja[tempind].transform.GetChild(0).gameObject.activeSelf)
         {
-            // A hidden child restarts from pozicija, which holds the last spawn x, before falling.
-            KutijeZaOruzja[tempind].transform.GetChild(0).position = pozicija;
+            // A hidden child restarts from its own slot's spawn point before falling.
+            KutijeZaOruzja[tempind].transform.GetChild(0).position = KutijeZaOruzja[tempind].transform.position;
             KutijeZaOruzja[tempind].transform.GetChild(0).gameObject.SetActive(true);
         }
       
