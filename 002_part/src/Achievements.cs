@@ -164,8 +164,8 @@ public class Achievements : MonoBehaviour {
 	
 	/// <summary>
 	/// If a popup is showing, the new one waits 3.2 s, just over the 3 s display, so it starts
-	/// after the current one has begun fading out. Only one wait is made, with no recheck of
-	/// prikazujem.
+	/// after the current one has begun fading out. It then checks prikazujem again, so queued
+	/// popups take their turns.
 	/// </summary>
 	IEnumerator PrikaziAchievement2(int p) {
 		if(!prikazujem) {
@@ -174,7 +174,7 @@ public class Achievements : MonoBehaviour {
         else
         {
             yield return new WaitForSeconds(3.2f);
-            StartCoroutine(PrikaziAchievement(p));
+            StartCoroutine(PrikaziAchievement2(p));
         }
 		yield return 0;
 	}
