@@ -187,9 +187,9 @@ public class MeniEkranSkripta : MonoBehaviour {
 				}
                 else if (hit.transform == KolajderZaDijalog.transform)
                 {
-                    // Tapping the dialog collider lowers the dialog and leaves stanje as it was,
-                    // so the next Escape may lower it again before raising it.
+                    // Tapping the dialog collider lowers the dialog, so the next Escape raises it.
                     SpustiDijalog(string.Empty);
+                    stanje=1;
                 }
 				
 				
