@@ -162,12 +162,12 @@ public class SkriptaZaPauzu : MonoBehaviour {
 		}
 		
 
-		// Touches only darken buttons; actions run on mouse-up, which Unity also raises for the
-		// first touch.
+		// Touches only darken buttons, once as they begin; actions run on mouse-up, which Unity
+		// also raises for the first touch.
 		for(int i=0;i<Input.touchCount;i++){
 			Ray ray=kamera.ScreenPointToRay(Input.GetTouch(i).position);
 			RaycastHit hit;
-			if(Physics.Raycast(ray,out hit)){
+			if(Input.GetTouch(i).phase==TouchPhase.Began && Physics.Raycast(ray,out hit)){
 				if(hit.transform==pausedugme.transform){
 					if(Kontroler.soundon) Dugmence.Play();
 					if(!gameOver.activeSelf && Time.timeScale!=0){
