@@ -184,13 +184,13 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Missions_FewerThanThreeOpenRepeatTheFirstAndLongTextsAreRaised()
+	public void Missions_FewerThanThreeOpenLeaveTheRestEmptyAndLongTextsAreRaised()
 	{
 		Play.Menus(() => { Play.DoneFirst(24); PlayerPrefs.SetInt("AchYipp", 0); });
 		AchievementsEkranSkripta missions = GameObject.Find("HolderMeni").GetComponent<MeniEkranSkripta>().HolderAchievements.GetComponent<AchievementsEkranSkripta>();
 		float y = missions.opis[0].transform.position.y;
 		Play.Tap(Play.Meni.DugmeAchievements);
-		Assert.Equal(new[] { "50 near death kills \n- having less than 30 health", "Kill 2000 zombies", "Kill 5 zombies" }, System.Array.ConvertAll(missions.opis, t => t.text));
+		Assert.Equal(new[] { "50 near death kills \n- having less than 30 health", "Kill 2000 zombies", "" }, System.Array.ConvertAll(missions.opis, t => t.text));
 		Assert.Equal(y + 0.12f, missions.opis[0].transform.position.y, 4);
 		Host.Key(KeyCode.Escape);
 		Assert.False(missions.gameObject.activeSelf);

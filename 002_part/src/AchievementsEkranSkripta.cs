@@ -258,8 +258,8 @@ public class AchievementsEkranSkripta : MonoBehaviour {
 		int temp=0;
 		int[]nasumice=new int[3];
 		
-		// Picks the first three indices whose flag is still 0. If fewer than three remain, the
-		// unfilled slots of nasumice stay 0 and show goal 0 again.
+		// Picks the first three indices whose flag is still 0. If fewer than three remain, temp
+		// counts those found and the slots past it are left as they are.
 		for(int i=0; i<achi.Length; i++)
 		{
 			if(temp<3 && achi[i]==0)
@@ -270,7 +270,7 @@ public class AchievementsEkranSkripta : MonoBehaviour {
 			else{}
 		}
 		
-		for(int k=0; k<3; k++)
+		for(int k=0; k<temp; k++)
 		{
 			// Texts longer than 38 characters wrap to two lines, so both label layers are raised
 			// by 0.12 units to keep them centred. The shift adds to the current position, so it

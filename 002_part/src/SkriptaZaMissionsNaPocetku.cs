@@ -83,8 +83,8 @@ public class SkriptaZaMissionsNaPocetku : MonoBehaviour {
 		int j=0;
 		int[] niz=new int[3];
 		for(int i=0;i<achi.Length;i++){
-			// Only the first three zeros are kept. If fewer than three remain, the unused niz
-			// slots stay 0 and show mission 0 again.
+			// Only the first three zeros are kept. If fewer than three remain, j counts those
+			// found and the slots past it are left as they are.
 			if(j<3&&achi[i]==0){
 				niz[j]=i;
 				j++;
@@ -93,7 +93,7 @@ public class SkriptaZaMissionsNaPocetku : MonoBehaviour {
 			}
 		}
 
-		for(int i=0;i<3;i++){
+		for(int i=0;i<j;i++){
 			opis[i].text=tekstOpis[niz[i]];
 			opisispod[i].text=opis[i].text;
 			kutije[i].renderer.material.mainTexture=teksture[niz[i]];
