@@ -90,13 +90,20 @@ public class SkriptaZaStevuHealthItd : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        // Whenever time is not running at normal speed, this runs every frame: hit effects stop
-        // and the saved speed is restored. That also happens during the slowed-down time in Cekaj.
+        // Whenever time is not running at normal speed, this runs every frame: hit effects stop,
+        // a stopped flash is cleaned up as at its end, and the saved speed is restored. That also
+        // happens during the slowed-down time in Cekaj.
         if (Time.timeScale != 1)
         {
             StopCoroutine("svetlo");
             StopCoroutine("Atack");
             StartCoroutine(IzPauze());
+            if (transform.GetChild(0).GetChild(4).renderer.sharedMaterial == StivenDamage)
+            {
+                Splash.transform.GetChild(pom_splash).gameObject.SetActive(false);
+                transform.GetChild(0).GetChild(4).renderer.sharedMaterial = StivenBCK;
+                transform.GetChild(1).GetChild(4).renderer.sharedMaterial = StivenBCK;
+            }
 
         }
 
