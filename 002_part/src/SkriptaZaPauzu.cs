@@ -314,6 +314,9 @@ public class SkriptaZaPauzu : MonoBehaviour {
 		// while the app is suspended.
 		if(!gameOver.activeSelf && Time.timeScale!=0){
 			Debug.Log("uso u on app pause");
+			// A pause still opening is stopped and finished here, so Resume is not ignored.
+			StopAllCoroutines();
+			pauziranjeUToku=false;
 			Time.timeScale=0.0f;
 			pausemenu.SetActive(true);
 			GameObject.Find("MOGAGlavni").SendMessage("PromeniStanje",3);

@@ -264,6 +264,7 @@ namespace UnityEngine
 			return World.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
 		}
 		public void StopCoroutine(string methodName) { World.StopCoroutines(this, methodName); }
+		public void StopAllCoroutines() { World.StopCoroutines(this, null); }
 		public void Invoke(string methodName, float time) { World.Invoke(this, methodName, time); }
 	}
 }
