@@ -227,9 +227,9 @@ public class SkriptaZaStevuHealthItd : MonoBehaviour {
             StartCoroutine("Atack");
         
         }
-        // The death sequence starts from any hit that leaves health at or below zero, and that
-        // includes each later hit while the hero is already down.
-        if (currenthealth <= 0)
+        // The death sequence starts from the hit that takes health to zero or below, not from
+        // later hits while the hero is already down.
+        if (currenthealth <= 0 && currenthealth + damage > 0)
         {
             StartCoroutine(PustiNooo()); 
         }
