@@ -46,9 +46,9 @@ public class HealthTests
 		SkriptaZaStevuHealthItd stevo = Stevo;
 		stevo.Damage(70);
 		Host.Step();
-		Color orange = stevo.zeleno.renderer.material.color;
-		Assert.Equal(1f, orange.r, 3);
-		Assert.Equal(0.65f, orange.g, 3);
+		Color at30 = stevo.zeleno.renderer.material.color;
+		Assert.Equal(0.983f, at30.r, 3);
+		Assert.Equal(0.7f, at30.g, 3);
 		Assert.Equal(0, Handheld.vibrations);
 		stevo.Damage(20);
 		Host.Step();

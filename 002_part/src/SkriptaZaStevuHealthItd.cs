@@ -122,8 +122,7 @@ public class SkriptaZaStevuHealthItd : MonoBehaviour {
                         pomzeleno.transform.localScale = skala;
 
         // The colour bands are picked by raw health, but the blend uses the fraction, so the
-        // thresholds only match when maxhealth is 100. The 25-50 band subtracts 0.3, so at 30
-        // health it starts at the orange end.
+        // thresholds only match when maxhealth is 100.
         if (currenthealth >= 75)
         {
             zeleno.renderer.material.color = Color.Lerp(new Color(0.5f, 0.95f, 0.04f, 1f), new Color(0.01f, 1f, 0.04f, 1), ((currenthealth / maxhealth) - 0.75f) * 3.33f);
@@ -134,7 +133,7 @@ public class SkriptaZaStevuHealthItd : MonoBehaviour {
         }
         else if (currenthealth >= 25)
         {
-            zeleno.renderer.material.color = Color.Lerp(new Color(1f, 0.65f, 0.016f, 1f), new Color(0.9f, 0.95f, 0.016f, 1), ((currenthealth / maxhealth) - 0.3f) * 3.33f);
+            zeleno.renderer.material.color = Color.Lerp(new Color(1f, 0.65f, 0.016f, 1f), new Color(0.9f, 0.95f, 0.016f, 1), ((currenthealth / maxhealth) - 0.25f) * 3.33f);
         }
         else
         {
