@@ -112,10 +112,17 @@ public class CrateTests
 		Host.Step();
 		Assert.NotNull(GameObject.Find("Oruzje0(Clone)"));
 		spawner.UzmiOruzje(3);
+		Host.Step();
+		Assert.Null(GameObject.Find("Oruzje0(Clone)"));
 		Assert.NotNull(GameObject.Find("Oruzje3(Clone)"));
 		Assert.Equal(spawner.transform.position.y + 1, GameObject.Find("Oruzje3(Clone)").transform.position.y);
+		spawner.UzmiOruzje(2);
+		Host.Step();
+		Assert.Null(GameObject.Find("Oruzje3(Clone)"));
 		spawner.UzmiOruzje(7);
+		Host.Step();
 		Assert.Null(GameObject.Find("Oruzje7(Clone)"));
+		Assert.Null(GameObject.Find("Oruzje2(Clone)"));
 	}
 
 	[Fact]

@@ -28,8 +28,8 @@ public class WeaponSpawner : MonoBehaviour
 		Vector3 position = gameObject.transform.position;
 		position.y += 1;
 		Quaternion rotation = Quaternion.identity;
-		UnityEngine.Object.Instantiate(Oruzje0, position, rotation);
-		Oruzje0.tag = "AktivnoOruzje";
+		GameObject go = (GameObject) UnityEngine.Object.Instantiate(Oruzje0, position, rotation);
+		go.tag = "AktivnoOruzje";
 	}
 
 	public virtual void Update()
@@ -49,28 +49,28 @@ public class WeaponSpawner : MonoBehaviour
 		UnityEngine.Object.Destroy(go);
 		if (RuntimeServices.EqualityOperator(i, 1))
 		{
-			UnityEngine.Object.Instantiate(Oruzje1, position, rotation);
-			Oruzje1.tag = "AktivnoOruzje";
+			go = (GameObject) UnityEngine.Object.Instantiate(Oruzje1, position, rotation);
+			go.tag = "AktivnoOruzje";
 		}
 		else if (RuntimeServices.EqualityOperator(i, 2))
 		{
-			UnityEngine.Object.Instantiate(Oruzje2, position, rotation);
-			Oruzje2.tag = "AktivnoOruzje";
+			go = (GameObject) UnityEngine.Object.Instantiate(Oruzje2, position, rotation);
+			go.tag = "AktivnoOruzje";
 		}
 		else if (RuntimeServices.EqualityOperator(i, 3))
 		{
-			UnityEngine.Object.Instantiate(Oruzje3, position, rotation);
-			Oruzje3.tag = "AktivnoOruzje";
+			go = (GameObject) UnityEngine.Object.Instantiate(Oruzje3, position, rotation);
+			go.tag = "AktivnoOruzje";
 		}
 		else if (RuntimeServices.EqualityOperator(i, 4))
 		{
-			UnityEngine.Object.Instantiate(Oruzje4, position, rotation);
-			Oruzje4.tag = "AktivnoOruzje";
+			go = (GameObject) UnityEngine.Object.Instantiate(Oruzje4, position, rotation);
+			go.tag = "AktivnoOruzje";
 		}
 		else if (RuntimeServices.EqualityOperator(i, 5))
 		{
-			UnityEngine.Object.Instantiate(Oruzje5, position, rotation);
-			Oruzje5.tag = "AktivnoOruzje";
+			go = (GameObject) UnityEngine.Object.Instantiate(Oruzje5, position, rotation);
+			go.tag = "AktivnoOruzje";
 		}
 	}
 
