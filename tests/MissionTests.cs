@@ -52,8 +52,8 @@ public class MissionTests
 		for (int i = 0; i < 9; i++) KillOne(0.5f);
 		Host.Run(1.5f);
 		KillOne(0.1f);
-		Assert.Equal(0, SkriptaZombiji.brojfrenzi);
-		for (int i = 0; i < 9; i++) KillOne(1.7f);
+		Assert.Equal(1, SkriptaZombiji.brojfrenzi);
+		for (int i = 0; i < 8; i++) KillOne(1.7f);
 		Assert.Equal(0, PlayerPrefs.GetInt("AchFr"));
 		KillOne(0.1f);
 		Assert.Equal(1, PlayerPrefs.GetInt("AchFr"));

@@ -137,11 +137,12 @@ public virtual IEnumerator  Damage (int damage){
 			brojfrenzi = brojfrenzi + 1;
 		}
 		else {
-			// If the 1.8 s window has lapsed, this kill only resets the streak and is not counted.
-			// The next kill opens a new window.
+			// If the 1.8 s window has lapsed, the streak and the tiered counters start again, and
+			// this kill opens a new window as the first of the new streak.
 			if (trisekundezafrenzi < Time.time){
-				proverafrenzi = false;
-				brojfrenzi = 0;
+				trisekundezafrenzi = Time.time + 1.8f;
+				brojfrenzi = 1;
+				brojfrenzi1 = brojfrenzi2 = brojfrenzi3 = 0;
 			}
 			else{
 				// Each kill inside the window pushes the deadline 1.8 s past this kill, so a
@@ -150,8 +151,7 @@ public virtual IEnumerator  Damage (int damage){
 				brojfrenzi = brojfrenzi + 1;
 				// success za frenzi 1
 				if(ispunjen22 == false){
-					// The tiered streak counters are never reset when the window lapses, so they
-					// count every in-window kill at that tier, not one unbroken streak.
+					// The tiered streak counters count the in-window kills of one unbroken streak.
 					if (n > 21){	// frenzi 3 - 100 u 2 sekunde
 						brojfrenzi3 = brojfrenzi3 + 1;
 						if (brojfrenzi3 > 99){
